@@ -266,10 +266,10 @@ namespace MediaPlayerStubs {
                     return;
                 }
                 loop = this.Loop;
-                this.Settle(0, StatusStopped);
+                this.Settle(0, loop ? StatusPlaying : StatusStopped);
             }
             if (loop) {
-                this.Start();
+                this.sink?.Playing();
             }
             else {
                 this.sink?.Finish();
