@@ -389,9 +389,7 @@ namespace AxMediaPlayerLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetDuration", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            // The player's return value is cast to double, so callers always get a double whatever
-            // numeric type the player returns.
-            double retVal = ((double)(this.ocx.GetDuration()));
+            double retVal = this.ocx.GetDuration();
             return retVal;
         }
         
@@ -399,8 +397,7 @@ namespace AxMediaPlayerLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPlaybackRate", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            // The rate is cast to double in the same way as GetDuration.
-            double retVal = ((double)(this.ocx.GetPlaybackRate()));
+            double retVal = this.ocx.GetPlaybackRate();
             return retVal;
         }
         
@@ -415,8 +412,8 @@ namespace AxMediaPlayerLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPosition", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            // The position is converted the same way, and it uses the same units as SetPosition.
-            double retVal = ((double)(this.ocx.GetPosition()));
+            // The position uses the same units as SetPosition.
+            double retVal = this.ocx.GetPosition();
             return retVal;
         }
         
