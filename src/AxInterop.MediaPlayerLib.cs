@@ -268,8 +268,7 @@ namespace AxMediaPlayerLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetAudioVolume", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.GetAudioVolume();
-            return retVal;
+            return this.ocx.GetAudioVolume();
         }
         
         public virtual void SetAudioVolume(short volume) {
@@ -294,8 +293,7 @@ namespace AxMediaPlayerLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetStatus", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.GetStatus();
-            return retVal;
+            return this.ocx.GetStatus();
         }
         
         public virtual void AboutBox() {
@@ -309,8 +307,7 @@ namespace AxMediaPlayerLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetDurationHHMMSS", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = this.ocx.GetDurationHHMMSS();
-            return retVal;
+            return this.ocx.GetDurationHHMMSS();
         }
         
         public virtual void Pause() {
@@ -338,40 +335,35 @@ namespace AxMediaPlayerLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetHeight", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetHeight();
-            return retVal;
+            return this.ocx.GetHeight();
         }
         
         public virtual int GetWidth() {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetWidth", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetWidth();
-            return retVal;
+            return this.ocx.GetWidth();
         }
         
         public virtual int GetBitRate() {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetBitRate", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetBitRate();
-            return retVal;
+            return this.ocx.GetBitRate();
         }
         
         public virtual short GetSliderMax() {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetSliderMax", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.GetSliderMax();
-            return retVal;
+            return this.ocx.GetSliderMax();
         }
         
         public virtual int GetSliderPosition() {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetSliderPosition", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetSliderPosition();
-            return retVal;
+            return this.ocx.GetSliderPosition();
         }
         
         /// <summary>
@@ -389,16 +381,14 @@ namespace AxMediaPlayerLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetDuration", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = this.ocx.GetDuration();
-            return retVal;
+            return this.ocx.GetDuration();
         }
         
         public virtual double GetPlaybackRate() {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPlaybackRate", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = this.ocx.GetPlaybackRate();
-            return retVal;
+            return this.ocx.GetPlaybackRate();
         }
         
         public virtual void SetPlaybackRate(double playbackRate) {
@@ -413,16 +403,14 @@ namespace AxMediaPlayerLib {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPosition", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // The position uses the same units as SetPosition.
-            double retVal = this.ocx.GetPosition();
-            return retVal;
+            return this.ocx.GetPosition();
         }
         
         public virtual string GetPositionHHMMSS() {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPositionHHMMSS", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = this.ocx.GetPositionHHMMSS();
-            return retVal;
+            return this.ocx.GetPositionHHMMSS();
         }
         
         public virtual void SetPosition(double position) {
@@ -436,8 +424,7 @@ namespace AxMediaPlayerLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetAudioBalance", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetAudioBalance();
-            return retVal;
+            return this.ocx.GetAudioBalance();
         }
         
         public virtual void SetAudioBalance(int balance) {
