@@ -610,18 +610,15 @@ namespace AxMediaPlayerLib {
         /// lists must keep matching that interface.
         /// </summary>
         public virtual void Playing() {
-            System.EventArgs e = new System.EventArgs();
-            this.parent.RaiseOnPlaying(this.parent, e);
+            this.parent.RaiseOnPlaying(this.parent, new System.EventArgs());
         }
         
         public virtual void Click() {
-            System.EventArgs e = new System.EventArgs();
-            this.parent.RaiseOnClickEvent(this.parent, e);
+            this.parent.RaiseOnClickEvent(this.parent, new System.EventArgs());
         }
         
         public virtual void DblClick() {
-            System.EventArgs e = new System.EventArgs();
-            this.parent.RaiseOnDblClick(this.parent, e);
+            this.parent.RaiseOnDblClick(this.parent, new System.EventArgs());
         }
         
         /// <summary>
@@ -629,23 +626,19 @@ namespace AxMediaPlayerLib {
         /// that matches the standard sender and args form.
         /// </summary>
         public virtual void MouseDown(short button, short shift, int x, int y) {
-            _DMediaPlayerEvents_MouseDownEvent e = new _DMediaPlayerEvents_MouseDownEvent(button, shift, x, y);
-            this.parent.RaiseOnMouseDownEvent(this.parent, e);
+            this.parent.RaiseOnMouseDownEvent(this.parent, new _DMediaPlayerEvents_MouseDownEvent(button, shift, x, y));
         }
         
         public virtual void MouseMove(short button, short shift, int x, int y) {
-            _DMediaPlayerEvents_MouseMoveEvent e = new _DMediaPlayerEvents_MouseMoveEvent(button, shift, x, y);
-            this.parent.RaiseOnMouseMoveEvent(this.parent, e);
+            this.parent.RaiseOnMouseMoveEvent(this.parent, new _DMediaPlayerEvents_MouseMoveEvent(button, shift, x, y));
         }
         
         public virtual void MouseUp(short button, short shift, int x, int y) {
-            _DMediaPlayerEvents_MouseUpEvent e = new _DMediaPlayerEvents_MouseUpEvent(button, shift, x, y);
-            this.parent.RaiseOnMouseUpEvent(this.parent, e);
+            this.parent.RaiseOnMouseUpEvent(this.parent, new _DMediaPlayerEvents_MouseUpEvent(button, shift, x, y));
         }
         
         public virtual void Finish() {
-            System.EventArgs e = new System.EventArgs();
-            this.parent.RaiseOnFinish(this.parent, e);
+            this.parent.RaiseOnFinish(this.parent, new System.EventArgs());
         }
     }
 }
